@@ -121,9 +121,9 @@ namespace shooting
 		public const bool Bデバッグモード = false;
 
 		// フォルダパス
-		private const string S画像フォルダ = @"graphic\";
-		private const string S音フォルダ = @"sound\";
-		private const string Sデータフォルダ = @"data\";
+		private const string S画像フォルダ = @"graphic/";
+		private const string S音フォルダ = @"sound/";
+		private const string Sデータフォルダ = @"data/";
 		#endregion
 		#region 変数
 		//-----------------------------------------------------------------------------
