@@ -849,44 +849,11 @@ namespace shooting
 			while (DX.ProcessMessage() == 0
 				&& DX.CheckHitKey(DX.KEY_INPUT_ESCAPE) == DX.FALSE)
 			{
-				while (DX.GetNowCount() - i現在時刻 < F１フレーム時間)
-				{
-					// 時間調整
-				}
-				i現在時刻 = DX.GetNowCount();
+				// フレーム更新
+				FrameUpdate();
 
-				// ＦＰＳ計測
-				if (i現在時刻 - iＦＰＳ計測時刻 >= 1000)
-				{
-					iＦＰＳ = iＦＰＳカウンタ;
-					iＦＰＳカウンタ = 0;
-					iＦＰＳ計測時刻 = i現在時刻;
-				}
-
-				// 入力値取得
-				int i取得入力 = DX.GetJoypadInputState(DX.DX_INPUT_KEY_PAD1);
-
-				// エッジ検出
-				iエッジ入力 = i取得入力 & ~i入力;
-				i入力 = i取得入力;
-				if ((iエッジ入力 & DX.PAD_INPUT_DOWN) != 0)
-				{
-					iカーソル位置++;
-					if (iカーソル位置 > i最大カーソル位置)
-					{
-						iカーソル位置 = 0;
-					}
-					DX.PlaySoundMem(iＳＥＳＨ[0], DX.DX_PLAYTYPE_BACK);
-				}
-				if ((iエッジ入力 & DX.PAD_INPUT_UP) != 0)
-				{
-					iカーソル位置--;
-					if (iカーソル位置 < 0)
-					{
-						iカーソル位置 = i最大カーソル位置;
-					}
-					DX.PlaySoundMem(iＳＥＳＨ[0], DX.DX_PLAYTYPE_BACK);
-				}
+				// カーソル移動
+				CursorMove();
 				if ((i入力 & DX.PAD_INPUT_A) != 0)
 				{
 					DX.PlaySoundMem(iＳＥＳＨ[1], DX.DX_PLAYTYPE_BACK);
@@ -898,6 +865,60 @@ namespace shooting
 				iＦＰＳカウンタ++;
 			}
 			return -1;
+		}
+		//-----------------------------------------------------------------------------
+		// フレーム更新（時間調整、ＦＰＳ計測、入力）
+		// 引　数：void
+		// 戻り値：void
+		//-----------------------------------------------------------------------------
+		private static void FrameUpdate()
+		{
+			while (DX.GetNowCount() - i現在時刻 < F１フレーム時間)
+			{
+				// 時間調整
+			}
+			i現在時刻 = DX.GetNowCount();
+
+			// ＦＰＳ計測
+			if (i現在時刻 - iＦＰＳ計測時刻 >= 1000)
+			{
+				iＦＰＳ = iＦＰＳカウンタ;
+				iＦＰＳカウンタ = 0;
+				iＦＰＳ計測時刻 = i現在時刻;
+			}
+
+			// 入力値取得
+			int i取得入力 = DX.GetJoypadInputState(DX.DX_INPUT_KEY_PAD1);
+
+			// エッジ検出
+			iエッジ入力 = i取得入力 & ~i入力;
+			i入力 = i取得入力;
+		}
+		//-----------------------------------------------------------------------------
+		// カーソル移動（↑↓、端で折り返し）
+		// 引　数：void
+		// 戻り値：void
+		//-----------------------------------------------------------------------------
+		private static void CursorMove()
+		{
+			if ((iエッジ入力 & DX.PAD_INPUT_DOWN) != 0)
+			{
+				iカーソル位置++;
+				if (iカーソル位置 > i最大カーソル位置)
+				{
+					iカーソル位置 = 0;
+				}
+				DX.PlaySoundMem(iＳＥＳＨ[0], DX.DX_PLAYTYPE_BACK);
+			}
+			if ((iエッジ入力 & DX.PAD_INPUT_UP) != 0)
+			{
+				iカーソル位置--;
+				if (iカーソル位置 < 0)
+				{
+					iカーソル位置 = i最大カーソル位置;
+				}
+				DX.PlaySoundMem(iＳＥＳＨ[0], DX.DX_PLAYTYPE_BACK);
+			}
 		}
 		//-----------------------------------------------------------------------------
 		// タイトル画面描画

@@ -210,8 +210,8 @@ namespace shooting
 			iタイプ = wiタイプ;
 			fＸ = wfＸ;
 			fＹ = wfＹ;
-			f速度Ｘ = (float)Math.Cos(wd角度) * GAME.FＥ弾速度[iタイプ];
-			f速度Ｙ = (float)Math.Sin(wd角度) * GAME.FＥ弾速度[iタイプ];
+			f速度Ｘ = (float)Math.Cos(wd角度) * wf速度;
+			f速度Ｙ = (float)Math.Sin(wd角度) * wf速度;
 			iカウンタ = 0;
 			b掠りフラグ = false;
 			i掠りカウンタ = 0;
