@@ -70,6 +70,7 @@ namespace DxLibDLL
 			window = new Form { Text = title, ClientSize = back.Size, FormBorderStyle = FormBorderStyle.FixedSingle, MaximizeBox = false };
 			window.KeyDown += (sender, e) => keys.Add(e.KeyCode);
 			window.KeyUp += (sender, e) => keys.Remove(e.KeyCode);
+			window.LostFocus += (sender, e) => keys.Clear();
 			window.Paint += (sender, e) => e.Graphics.DrawImageUnscaled(back, 0, 0);
 			window.FormClosed += (sender, e) => closed = true;
 			window.Show();
