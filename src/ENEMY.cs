@@ -344,7 +344,7 @@ namespace shooting {
 				if (this.iＨＰ <= 0) {
 					this.iＨＰ = 0;
 
-					int iスコア倍率 = (int)((1.0+0.01*i掠り数)*100);
+					int iスコア倍率 = (int)System.Math.Round((1.0+0.01*i掠り数)*100);
 					GAME.ScoreAdd (GAME.IＥスコア [this.iＧＨ番号] * iスコア倍率 / 100);
 					if(this.i掠り数 > 0){
 						string sScore = iスコア倍率.ToString ();

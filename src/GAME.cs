@@ -989,6 +989,7 @@ namespace shooting
 			// ボム
 			for (int i = 0; i < IＰボム最大上限; i++)
 				bmボム[i] = new BOMB();
+			iＰボム使用数 = 0;
 
 			// 敵
 			for (int i = 0; i < I敵最大数; i++)

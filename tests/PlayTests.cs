@@ -107,6 +107,9 @@ namespace shooting.Tests
 			Frames(20);
 			Assert.Equal(0, GAME.es弾[0].GetValidFlag());
 			Assert.Equal(GAME.et敵タイプ[4].iＨＰ - 1000 / 50, enemy.GetHP());
+			// やり直し（ActInit）の後は使用中のボムを数えない
+			Call("ActInit");
+			Assert.Equal(0, Get<int>("iＰボム使用数"));
 		}
 
 		[Fact]
@@ -174,6 +177,14 @@ namespace shooting.Tests
 			int i敵使用数 = 1;
 			enemy.Damage(1000, ref i敵使用数);
 			Assert.Equal(GAME.IＥスコア[0] * 101 / 100, Get<int>("iスコア"));
+			// 掠り13回は×1.13（小数の切り捨てで×1.12にならない）
+			ENEMY enemy2 = PutEnemy(1, 700, 200, 0);
+			for (int i = 0; i < 13; i++)
+			{
+				enemy2.GrazeUp(1);
+			}
+			enemy2.Damage(1000, ref i敵使用数);
+			Assert.Equal(GAME.IＥスコア[0] * 101 / 100 + GAME.IＥスコア[0] * 113 / 100, Get<int>("iスコア"));
 		}
 
 		[Fact]
