@@ -166,6 +166,18 @@ namespace shooting.Tests
 		}
 
 		[Fact]
+		public void 矩形の当たりは角も中心も入らない重なりも拾う()
+		{
+			// １は２の幅の内側で２の上辺か下辺に掛かる、１は２の高さの内側で２の左辺か右辺に掛かる
+			Assert.True(FUNC.HitCheckRR(0, 0, 7, 14, 0, 20, 8, 8));
+			Assert.True(FUNC.HitCheckRR(0, 0, 7, 14, 0, -20, 8, 8));
+			Assert.True(FUNC.HitCheckRR(0, 0, 14, 7, 20, 0, 8, 8));
+			Assert.True(FUNC.HitCheckRR(0, 0, 14, 7, -20, 0, 8, 8));
+			Assert.False(FUNC.HitCheckRR(0, 0, 7, 14, 0, 23, 8, 8));
+			Assert.False(FUNC.HitCheckRR(0, 0, 14, 7, 23, 0, 8, 8));
+		}
+
+		[Fact]
 		public void 敵弾が掠ると掠り数と撃った敵の倍率が上がる()
 		{
 			NoRole();
