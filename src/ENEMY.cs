@@ -159,7 +159,7 @@ namespace shooting {
 						this.i掠りカウンタ = 0;
 					}
 				}
-				if (this.fＸ + GAME.IＥＨサイズＸ [this.iＧＨ番号] < -50.0f || this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号] > 800.0f + 50.0f || this.fＹ + GAME.IＥＨサイズＹ [this.iＧＨ番号] < -50.0f || this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号] > 360.0f + 50.0f) {
+				if (this.i使用中フラグ == 1 && (this.fＸ + GAME.IＥＨサイズＸ [this.iＧＨ番号] < -50.0f || this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号] > 800.0f + 50.0f || this.fＹ + GAME.IＥＨサイズＹ [this.iＧＨ番号] < -50.0f || this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号] > 360.0f + 50.0f)) {
 					this.i使用中フラグ = 0;
 					i使用数--;
 				}
