@@ -213,7 +213,7 @@ namespace shooting
 		};
 		public static int[] IＥ掠半径 =
 		{
-			16, 16, 16, 16, 16, IＥ弾最大上限
+			16, 16, 16, 16, 16, 100
 		};
 		// 速度
 		public static float[] FＥ速度 =
@@ -233,12 +233,12 @@ namespace shooting
 		// 得点
 		public static int[] IＥスコア =
 		{
-			IＥ弾最大上限, I最大ロール数, 500, 1000, 1500, 10000
+			100, 200, 500, 1000, 1500, 10000
 		};
 		// 攻撃力
 		public static int[] FＥ攻撃力 =
 		{
-			I最大ロール数, 250, 300, 350, 400, I画面幅
+			200, 250, 300, 350, 400, 800
 		};
 
 		// 敵弾データ
@@ -246,12 +246,12 @@ namespace shooting
 		// カウンタ：時間
 		public static int[] IＥ弾最大カウンタ =
 		{
-			180, 180, 180, I最大クリアカウンタ, 10, 3
+			180, 180, 180, 120, 10, 3
 		};
 		// カウンタ：弾数
 		public static int[] IＥ弾最大カウンタ２ =
 		{
-			1, 1, 1, 1, 12, I最大クリアカウンタ
+			1, 1, 1, 1, 12, 120
 		};
 		// サイズ
 		public static int[] IＥ弾ＨサイズＸ =
@@ -300,7 +300,7 @@ namespace shooting
 		// 攻撃力
 		public static int[] FＥ弾攻撃力 =
 		{
-			50, IＥ弾最大上限, 70, 80, 80, IＥ弾最大上限
+			50, 100, 70, 80, 80, 100
 		};
 
 		public static int IＥ弾掠り最大カウンタ = 3;
@@ -930,7 +930,7 @@ namespace shooting
 			// 画面を初期化
 			DX.ClearDrawScreen();
 
-			DX.DrawGraph(IＥ弾最大上限, 20, i汎用ＧＨ[1], DX.FALSE);
+			DX.DrawGraph(100, 20, i汎用ＧＨ[1], DX.FALSE);
 
 			DX.DrawString(320, 210, "ゲームスタート", DX.GetColor(255, 255, 255));
 			DX.DrawString(320, 240, "終了", DX.GetColor(255, 255, 255));
@@ -1506,7 +1506,7 @@ namespace shooting
 				DX.DrawString(350, 140, "ＰＡＵＳＥ", DX.GetColor(255, 255, 0));
 
 				DX.DrawString(350, 170, "ゲームに戻る", DX.GetColor(255, 255, 255));
-				DX.DrawString(350, I最大ロール数, "タイトルに戻る", DX.GetColor(255, 255, 255));
+				DX.DrawString(350, 200, "タイトルに戻る", DX.GetColor(255, 255, 255));
 
 				DX.DrawString(320, 170 + 30 * iカーソル位置, "⇒", DX.GetColor(255, 255, 255));
 			}
@@ -1524,7 +1524,7 @@ namespace shooting
 				NumDraw(i時間, 420, 210, I秒桁数);
 				NumDraw(i時間カウンタ * 99 / 60, 480, 210, I秒以下桁数);
 				// ボーナス
-				Ｘ = iスコア + iＰ撃破数 * 500 + iＰ掠り数 * IＥ弾最大上限 + iＰＨＰ * IＥ弾最大上限 + iＯＭＰ * IＥ弾最大上限 + (240 - i時間) * IＥ弾最大上限;
+				Ｘ = iスコア + iＰ撃破数 * 500 + iＰ掠り数 * 100 + iＰＨＰ * 100 + iＯＭＰ * 100 + (240 - i時間) * 100;
 				NumDraw(Ｘ, 420, 260, Iスコア桁数);
 
 				if (iクリアカウンタ >= I最大クリアカウンタ)
@@ -1542,7 +1542,7 @@ namespace shooting
 				if (iオーバーカウンタ >= I最大オーバーカウンタ)
 				{
 					DX.DrawString(315, 170, "     リトライ     ", DX.GetColor(255, 255, 255));
-					DX.DrawString(315, I最大ロール数, "     タイトルに戻る", DX.GetColor(255, 255, 255));
+					DX.DrawString(315, 200, "     タイトルに戻る", DX.GetColor(255, 255, 255));
 					DX.DrawString(325, 170 + 30 * iカーソル位置, "⇒", DX.GetColor(255, 255, 255));
 				}
 			}
