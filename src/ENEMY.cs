@@ -142,7 +142,7 @@ namespace shooting {
 					}
 				}
 				if (this.b無敵フラグ == true) {
-					if (this.i無敵カウンタ >= 10) {
+					if (this.i無敵カウンタ >= GAME.IＥ最大無敵カウンタ) {
 						this.i無敵カウンタ = 0;
 						this.b無敵フラグ = false;
 					}
@@ -159,7 +159,7 @@ namespace shooting {
 						this.i掠りカウンタ = 0;
 					}
 				}
-				if (this.i使用中フラグ == 1 && (this.fＸ + GAME.IＥＨサイズＸ [this.iＧＨ番号] < -50.0f || this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号] > 800.0f + 50.0f || this.fＹ + GAME.IＥＨサイズＹ [this.iＧＨ番号] < -50.0f || this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号] > 360.0f + 50.0f)) {
+				if (this.i使用中フラグ == 1 && (this.fＸ + GAME.IＥＨサイズＸ [this.iＧＨ番号] < -GAME.I消去余裕幅 || this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号] > GAME.I画面幅 + GAME.I消去余裕幅 || this.fＹ + GAME.IＥＨサイズＹ [this.iＧＨ番号] < -GAME.I消去余裕幅 || this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号] > GAME.I画面高 + GAME.I消去余裕幅)) {
 					this.i使用中フラグ = 0;
 					i使用数--;
 				}
@@ -186,20 +186,20 @@ namespace shooting {
 		}
 		private void MoveType4 () {
 			if (this.iカウンタ < 1 * 120) {
-				if ((this.f速度Ｘ < 0 && this.fＸ > GAME.IＥ実半径 [this.iＧＨ番号]) || (this.f速度Ｘ > 0 && this.fＸ < 800 - GAME.IＥ実半径 [this.iＧＨ番号])) {
+				if ((this.f速度Ｘ < 0 && this.fＸ > GAME.IＥ実半径 [this.iＧＨ番号]) || (this.f速度Ｘ > 0 && this.fＸ < GAME.I画面幅 - GAME.IＥ実半径 [this.iＧＨ番号])) {
 					this.fＸ += this.f速度Ｘ;
 					this.fＹ += this.f速度Ｙ;
 				}
 			} else if (this.iカウンタ < 3 * 120) {
 			} else if (this.iカウンタ < 900) {
 			} else if (this.iカウンタ < 1800) {
-				if (this.fＹ < GAME.IＥ実半径 [this.iＧＨ番号] || this.fＹ > 360 - GAME.IＥ実半径 [this.iＧＨ番号]) {
+				if (this.fＹ < GAME.IＥ実半径 [this.iＧＨ番号] || this.fＹ > GAME.I画面高 - GAME.IＥ実半径 [this.iＧＨ番号]) {
 					this.f速度Ｘ = -this.f速度Ｘ;
 				}
 				this.fＸ += this.f速度Ｙ;
 				this.fＹ += this.f速度Ｘ;
 			} else {
-				if (this.fＸ < GAME.IＥ実半径 [this.iＧＨ番号] || this.fＸ > 800 - GAME.IＥ実半径 [this.iＧＨ番号]) {
+				if (this.fＸ < GAME.IＥ実半径 [this.iＧＨ番号] || this.fＸ > GAME.I画面幅 - GAME.IＥ実半径 [this.iＧＨ番号]) {
 					this.f速度Ｘ = -this.f速度Ｘ;
 				}
 				this.fＸ += this.f速度Ｘ;
@@ -251,12 +251,12 @@ namespace shooting {
 		private void ShotAdd (float wfＸ, float wfＹ, double wd角度, float wf速度) {
 			int i;
 
-			for (i = 0; i < 100; i++) {
+			for (i = 0; i < GAME.IＥ弾最大上限; i++) {
 				if (GAME.es弾 [i].GetValidFlag () == 0) {
 					break;
 				}
 			}
-			if (i < 100) {
+			if (i < GAME.IＥ弾最大上限) {
 				GAME.es弾 [i].Init (wfＸ, wfＹ, wd角度, wf速度, this.i選択弾, this.i番号, this.iＩＤ);
 				GAME.iＥ弾使用数++;
 			}
@@ -384,7 +384,7 @@ namespace shooting {
 				if (this.b無敵フラグ == true) {
 					DxLibDLL.DX.SetDrawBlendMode (DxLibDLL.DX.DX_BLENDMODE_ALPHA, 127);
 				}
-				DxLibDLL.DX.DrawGraph ((int)(this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号]), 30 + (int)(this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号]), GAME.i敵ＧＨ [this.iＧＨ番号, iアニメ], DxLibDLL.DX.TRUE);
+				DxLibDLL.DX.DrawGraph ((int)(this.fＸ - GAME.IＥＨサイズＸ [this.iＧＨ番号]), GAME.IマップベースＹ + (int)(this.fＹ - GAME.IＥＨサイズＹ [this.iＧＨ番号]), GAME.i敵ＧＨ [this.iＧＨ番号, iアニメ], DxLibDLL.DX.TRUE);
 				if (this.b無敵フラグ == true) {
 					DxLibDLL.DX.SetDrawBlendMode (DxLibDLL.DX.DX_BLENDMODE_NOBLEND, 0);
 				}

@@ -44,7 +44,7 @@ namespace shooting {
 
 			if (this.i使用中フラグ == 1) {
 				i爆破アニメ = this.iカウンタ / 10;
-				DxLibDLL.DX.DrawGraph (this.iＸ - GAME.IＥＸＨサイズＸ [this.iタイプ], 30 + (this.iＹ - GAME.IＥＸＨサイズＹ [this.iタイプ]), GAME.i爆破ＧＨ [this.iタイプ, i爆破アニメ], DxLibDLL.DX.TRUE);
+				DxLibDLL.DX.DrawGraph (this.iＸ - GAME.IＥＸＨサイズＸ [this.iタイプ], GAME.IマップベースＹ + (this.iＹ - GAME.IＥＸＨサイズＹ [this.iタイプ]), GAME.i爆破ＧＨ [this.iタイプ, i爆破アニメ], DxLibDLL.DX.TRUE);
 				i処理数++;
 			}
 		}

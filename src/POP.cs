@@ -38,7 +38,7 @@ namespace shooting {
 
 		public void Draw (ref int i処理数) {
 			if (this.i使用中フラグ == 1) {
-				DxLibDLL.DX.DrawString (this.iＸ, 30 + this.iＹ, this.s文字, this.i色);
+				DxLibDLL.DX.DrawString (this.iＸ, GAME.IマップベースＹ + this.iＹ, this.s文字, this.i色);
 				i処理数++;
 			}
 		}

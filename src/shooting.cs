@@ -57,7 +57,7 @@ namespace shooting
 				fＸ = fＸ + f速度Ｘ;
 				fＹ = fＹ + f速度Ｙ;
 				iカウンタ = iカウンタ + 1;
-				if ((fＸ + GAME.IＰ弾ＨサイズＸ[iタイプ] < -50 || fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ] > 800 + 50) || (fＹ + GAME.IＰ弾ＨサイズＹ[iタイプ] < -50 || fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ] > 380 + 50))
+				if ((fＸ + GAME.IＰ弾ＨサイズＸ[iタイプ] < -GAME.I消去余裕幅 || fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ] > GAME.I画面幅 + GAME.I消去余裕幅) || (fＹ + GAME.IＰ弾ＨサイズＹ[iタイプ] < -GAME.I消去余裕幅 || fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ] > 380 + GAME.I消去余裕幅))
 				{
 					i使用中フラグ = 0;
 					i使用数 = i使用数 - 1;
@@ -72,7 +72,7 @@ namespace shooting
 
 			if (i使用中フラグ == 1) {
 				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], 30 + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iam], 1);
+				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iam], 1);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -176,7 +176,7 @@ namespace shooting
 		{
 			if (i使用中フラグ == 1)
 			{
-				DX.DrawRotaGraph((int)fＸ, 30 + (int)fＹ, i半径 / 150.0, 15.0 / 180.0 * Math.PI, GAME.iボムＧＨ[0], 1, 0);
+				DX.DrawRotaGraph((int)fＸ, GAME.IマップベースＹ + (int)fＹ, i半径 / 150.0, 15.0 / 180.0 * Math.PI, GAME.iボムＧＨ[0], 1, 0);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -237,7 +237,7 @@ namespace shooting
 					}
 				}
 
-				if ((fＸ + GAME.IＥ弾ＨサイズＸ[iタイプ] < -50 || fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ] > 800 + 50) || (fＹ + GAME.IＥ弾ＨサイズＹ[iタイプ] < -50 || fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ] > 380 + 50))
+				if ((fＸ + GAME.IＥ弾ＨサイズＸ[iタイプ] < -GAME.I消去余裕幅 || fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ] > GAME.I画面幅 + GAME.I消去余裕幅) || (fＹ + GAME.IＥ弾ＨサイズＹ[iタイプ] < -GAME.I消去余裕幅 || fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ] > 380 + GAME.I消去余裕幅))
 				{
 					i使用中フラグ = 0;
 					i使用数 = i使用数 - 1;
@@ -313,7 +313,7 @@ namespace shooting
 			if (i使用中フラグ == 1)
 			{
 				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], 30 + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iam], 1);
+				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iam], 1);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -377,7 +377,7 @@ namespace shooting
 			while (iaa <= iam)
 			{
 				ima = wi数値 % 10;
-				DX.DrawGraph(iＸ - iaa * GAME.IＤＭサイズＸ, 30 + iＹ, GAME.iダメージＧＨ[ima], 1);
+				DX.DrawGraph(iＸ - iaa * GAME.IＤＭサイズＸ, GAME.IマップベースＹ + iＹ, GAME.iダメージＧＨ[ima], 1);
 				wi数値 /= 10;
 				iaa++;
 			}
