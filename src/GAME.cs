@@ -1326,8 +1326,8 @@ namespace shooting
 			DX.ClearDrawScreen();
 
 			// 背景
-			DX.DrawRectGraph(-iスクロールＸ１ + I画面幅, IマップベースＹ, 0, 0, iスクロールＸ１, 400, i背景ＧＨ[0], DX.FALSE, 0);
-			DX.DrawRectGraph(0, IマップベースＹ, iスクロールＸ１, 0, I画面幅 - iスクロールＸ１, 400, i背景ＧＨ[0], DX.FALSE, 0);
+			DX.DrawRectGraph(-iスクロールＸ１ + I画面幅, IマップベースＹ, 0, 0, iスクロールＸ１, 400, i背景ＧＨ[0], DX.FALSE, DX.FALSE);
+			DX.DrawRectGraph(0, IマップベースＹ, iスクロールＸ１, 0, I画面幅 - iスクロールＸ１, 400, i背景ＧＨ[0], DX.FALSE, DX.FALSE);
 
 
 			// ボム描画
@@ -1450,15 +1450,15 @@ namespace shooting
 			}
 
 			// 背景
-			DX.DrawRectGraph(-iスクロールＸ２ + I画面幅, 310, 0, 0, iスクロールＸ２, 80, i背景ＧＨ[1], DX.TRUE, 0);
-			DX.DrawRectGraph(0, 310, iスクロールＸ２, 0, I画面幅 - iスクロールＸ２, 80, i背景ＧＨ[1], DX.TRUE, 0);
+			DX.DrawRectGraph(-iスクロールＸ２ + I画面幅, 310, 0, 0, iスクロールＸ２, 80, i背景ＧＨ[1], DX.TRUE, DX.FALSE);
+			DX.DrawRectGraph(0, 310, iスクロールＸ２, 0, I画面幅 - iスクロールＸ２, 80, i背景ＧＨ[1], DX.TRUE, DX.FALSE);
 
 			// 見た目
-			DX.DrawGraph(0, 0, i汎用ＧＨ[0], 0);
+			DX.DrawGraph(0, 0, i汎用ＧＨ[0], DX.FALSE);
 			NumDraw(iスコア, 410, 7, Iスコア桁数);
 			NumDraw(iハイスコア, 660, 7, Iスコア桁数);
 
-			DX.DrawGraph(0, 390, i汎用ＧＨ[3], 0);
+			DX.DrawGraph(0, 390, i汎用ＧＨ[3], DX.FALSE);
 			DX.DrawString(90, 397, SＰ弾名[iＰ選択弾], DX.GetColor(255, 255, 255));
 			DX.DrawBox(270, 400, 270 + iＰＨＰ / 5, 410, DX.GetColor(0, 0, 255), DX.TRUE);
 			DX.DrawBox(560, 400, 560 + iＯＭＰ / 15, 410, DX.GetColor(255, 0, 0), DX.TRUE);

@@ -72,7 +72,7 @@ namespace shooting
 
 			if (i使用中フラグ == 1) {
 				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iam], 1);
+				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iam], DX.TRUE);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -176,7 +176,7 @@ namespace shooting
 		{
 			if (i使用中フラグ == 1)
 			{
-				DX.DrawRotaGraph((int)fＸ, GAME.IマップベースＹ + (int)fＹ, i半径 / 150.0, 15.0 / 180.0 * Math.PI, GAME.iボムＧＨ[0], 1, 0);
+				DX.DrawRotaGraph((int)fＸ, GAME.IマップベースＹ + (int)fＹ, i半径 / 150.0, 15.0 / 180.0 * Math.PI, GAME.iボムＧＨ[0], DX.TRUE, DX.FALSE);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -313,7 +313,7 @@ namespace shooting
 			if (i使用中フラグ == 1)
 			{
 				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iam], 1);
+				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iam], DX.TRUE);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -377,7 +377,7 @@ namespace shooting
 			while (iaa <= iam)
 			{
 				ima = wi数値 % 10;
-				DX.DrawGraph(iＸ - iaa * GAME.IＤＭサイズＸ, GAME.IマップベースＹ + iＹ, GAME.iダメージＧＨ[ima], 1);
+				DX.DrawGraph(iＸ - iaa * GAME.IＤＭサイズＸ, GAME.IマップベースＹ + iＹ, GAME.iダメージＧＨ[ima], DX.TRUE);
 				wi数値 /= 10;
 				iaa++;
 			}
