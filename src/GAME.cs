@@ -1317,9 +1317,9 @@ namespace shooting
 		private static void DrawActScreen()
 		{
 			int cnt = 0;
-			int T = 0;
-			int dash = 0;
-			int Ｘ = 0;
+			int iＣタイプ = 0;
+			int iアニメ = 0;
+			int i合計スコア = 0;
 
 
 			// 画面を初期化
@@ -1364,14 +1364,14 @@ namespace shooting
 			}
 
 			// オプション描画
-			T = 0;
-			dash = i時間カウンタ  / 30;
+			iＣタイプ = 0;
+			iアニメ = i時間カウンタ  / 30;
 			if (bＯ無敵フラグ == true)
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
-				T = 1;
+				iＣタイプ = 1;
 			}
-			DX.DrawGraph((int)(opオプション[I保存フレーム - 1].fＸ - IＯＴＨサイズ), IマップベースＹ + (int)(opオプション[I保存フレーム - 1].fＹ - IＯＴＨサイズ), iオプションＧＨ[T, dash], DX.TRUE);
+			DX.DrawGraph((int)(opオプション[I保存フレーム - 1].fＸ - IＯＴＨサイズ), IマップベースＹ + (int)(opオプション[I保存フレーム - 1].fＹ - IＯＴＨサイズ), iオプションＧＨ[iＣタイプ, iアニメ], DX.TRUE);
 			if (bＯ無敵フラグ == true)
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
@@ -1380,18 +1380,18 @@ namespace shooting
 			// プレイヤー描画
 			if (bＰショットフラグ == true)
 			{
-				T = 1;
+				iＣタイプ = 1;
 			}
 			else
 			{
-				T = 0;
+				iＣタイプ = 0;
 			}
-			dash = i時間カウンタ / 30;
+			iアニメ = i時間カウンタ / 30;
 			if (bＰ無敵フラグ == true)
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
 			}
-			DX.DrawGraph((int)(fＰＸ - IＰＴＨサイズ), IマップベースＹ + (int)(fＰＹ - IＰＴＨサイズ), iプレイヤーＧＨ[T, dash], DX.TRUE);
+			DX.DrawGraph((int)(fＰＸ - IＰＴＨサイズ), IマップベースＹ + (int)(fＰＹ - IＰＴＨサイズ), iプレイヤーＧＨ[iＣタイプ, iアニメ], DX.TRUE);
 			if (bＰ無敵フラグ == true)
 			{
 				DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
@@ -1524,8 +1524,8 @@ namespace shooting
 				NumDraw(i時間, 420, 210, I秒桁数);
 				NumDraw(i時間カウンタ * 99 / 60, 480, 210, I秒以下桁数);
 				// ボーナス
-				Ｘ = iスコア + iＰ撃破数 * 500 + iＰ掠り数 * 100 + iＰＨＰ * 100 + iＯＭＰ * 100 + (240 - i時間) * 100;
-				NumDraw(Ｘ, 420, 260, Iスコア桁数);
+				i合計スコア = iスコア + iＰ撃破数 * 500 + iＰ掠り数 * 100 + iＰＨＰ * 100 + iＯＭＰ * 100 + (240 - i時間) * 100;
+				NumDraw(i合計スコア, 420, 260, Iスコア桁数);
 
 				if (iクリアカウンタ >= I最大クリアカウンタ)
 				{

@@ -68,11 +68,11 @@ namespace shooting
 
 		public void Draw(ref int i処理数)
 		{
-			int iam = 0;
+			int iアニメ = 0;
 
 			if (i使用中フラグ == 1) {
-				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iam], DX.TRUE);
+				iアニメ = iカウンタ / 3 % 10 % 2;
+				DX.DrawGraph((int)fＸ - GAME.IＰ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＰ弾ＨサイズＹ[iタイプ], GAME.iＰ弾ＧＨ[iタイプ, iアニメ], DX.TRUE);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -308,12 +308,12 @@ namespace shooting
 
 		public void Draw(ref int i処理数)
 		{
-			int iam = 0;
+			int iアニメ = 0;
 
 			if (i使用中フラグ == 1)
 			{
-				iam = iカウンタ / 3 % 10 % 2;
-				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iam], DX.TRUE);
+				iアニメ = iカウンタ / 3 % 10 % 2;
+				DX.DrawGraph((int)fＸ - GAME.IＥ弾ＨサイズＸ[iタイプ], GAME.IマップベースＹ + (int)fＹ - GAME.IＥ弾ＨサイズＹ[iタイプ], GAME.iＥ弾ＧＨ[GAME.IＥ弾ＧＨ番号[iタイプ], iアニメ], DX.TRUE);
 				i処理数 = i処理数 + 1;
 			}
 		}
@@ -367,19 +367,19 @@ namespace shooting
 
 		void NumDraw(int wi数値)
 		{
-			int iam = 0;
-			int ima = 0;
-			int iaa = 10;
+			int i最上位桁 = 0;
+			int i数字 = 0;
+			int i桁 = 10;
 
-			while (iaa <= wi数値) { iam++; iaa *= 10; }
+			while (i桁 <= wi数値) { i最上位桁++; i桁 *= 10; }
 
-			iaa = 0;
-			while (iaa <= iam)
+			i桁 = 0;
+			while (i桁 <= i最上位桁)
 			{
-				ima = wi数値 % 10;
-				DX.DrawGraph(iＸ - iaa * GAME.IＤＭサイズＸ, GAME.IマップベースＹ + iＹ, GAME.iダメージＧＨ[ima], DX.TRUE);
+				i数字 = wi数値 % 10;
+				DX.DrawGraph(iＸ - i桁 * GAME.IＤＭサイズＸ, GAME.IマップベースＹ + iＹ, GAME.iダメージＧＨ[i数字], DX.TRUE);
 				wi数値 /= 10;
-				iaa++;
+				i桁++;
 			}
 		}
 	}
