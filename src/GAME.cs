@@ -1606,8 +1606,7 @@ namespace shooting
 					while (sr.Peek() != -1)
 					{
 						string[] ws行;
-						string wｓ行 = sr.ReadLine();
-						ws行 = wｓ行.Split(',');
+						ws行 = sr.ReadLine().Split(',');
 
 						if (ws行[0].Replace("\"", String.Empty) == String.Empty)
 						{
@@ -1664,8 +1663,7 @@ namespace shooting
 				{
 					while (sr.Peek() != -1)
 					{
-						string wｓ行 = sr.ReadLine();
-						ws行 = wｓ行.Split(',');
+						ws行 = sr.ReadLine().Split(',');
 
 						if (ws行[0].Replace("\"", String.Empty) == String.Empty)
 						{
