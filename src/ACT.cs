@@ -528,7 +528,7 @@ namespace shooting
 				// 敵 → プレイヤー（当たらなければ掠り）
 				if (bＰ無敵フラグ == false && en敵[i].HitCheck(fＰＸ, fＰＹ, IＰ実半径, ref i敵使用数))
 				{
-					DecreaseHP(FＥ攻撃力[iＧＨ番号]);
+					DecreaseHP(IＥ攻撃力[iＧＨ番号]);
 				}
 				else if (en敵[i].GrazeCheck(fＰＸ, fＰＹ, IＰ掠半径, ref i敵使用数))
 				{
@@ -538,7 +538,7 @@ namespace shooting
 				// 敵 → オプション
 				if (bＯ無敵フラグ == false && en敵[i].HitCheck(fＯＸ, fＯＹ, IＯ実半径, ref i敵使用数))
 				{
-					DecreaseMP(FＥ攻撃力[iＧＨ番号]);
+					DecreaseMP(IＥ攻撃力[iＧＨ番号]);
 				}
 			}
 
@@ -562,7 +562,7 @@ namespace shooting
 				// 敵弾 → プレイヤー（当たらなければ掠り）
 				if (bＰ無敵フラグ == false && es弾[i].HitCheck(fＰＸ, fＰＹ, IＰ実半径, ref iＥ弾使用数))
 				{
-					DecreaseHP(FＥ弾攻撃力[es弾[i].GetMyType()]);
+					DecreaseHP(IＥ弾攻撃力[es弾[i].GetMyType()]);
 				}
 				else if (es弾[i].GrazeCheck(fＰＸ, fＰＹ, IＰ掠半径, ref iＥ番号, ref iＥＩＤ))
 				{
@@ -572,7 +572,7 @@ namespace shooting
 				// 敵弾 → オプション
 				if (bＯ無敵フラグ == false && es弾[i].HitCheck(fＯＸ, fＯＹ, IＯ実半径, ref iＥ弾使用数))
 				{
-					DecreaseMP(FＥ弾攻撃力[es弾[i].GetMyType()]);
+					DecreaseMP(IＥ弾攻撃力[es弾[i].GetMyType()]);
 				}
 			}
 		}

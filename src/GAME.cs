@@ -236,7 +236,7 @@ namespace shooting
 			100, 200, 500, 1000, 1500, 10000
 		};
 		// 攻撃力
-		public static int[] FＥ攻撃力 =
+		public static int[] IＥ攻撃力 =
 		{
 			200, 250, 300, 350, 400, 800
 		};
@@ -298,7 +298,7 @@ namespace shooting
 			5f, 4f, 3f, 2f, 3f, 7f
 		};
 		// 攻撃力
-		public static int[] FＥ弾攻撃力 =
+		public static int[] IＥ弾攻撃力 =
 		{
 			50, 100, 70, 80, 80, 100
 		};
@@ -514,7 +514,7 @@ namespace shooting
 		// 点滅カウンタ
 		private static int i点滅カウンタ = 0;
 		// 点滅スイッチ
-		private static bool i点滅スイッチ = false;
+		private static bool b点滅スイッチ = false;
 		// 描画カーソル
 		private static int i描画カーソルＸ = 0;
 		private static int i描画カーソルＹ = 0;
@@ -1489,10 +1489,10 @@ namespace shooting
 					if (i点滅カウンタ > I点滅時間)
 					{
 						i点滅カウンタ = 0;
-						i点滅スイッチ = !i点滅スイッチ;
+						b点滅スイッチ = !b点滅スイッチ;
 					}
 					i点滅カウンタ++;
-					if (i点滅スイッチ)
+					if (b点滅スイッチ)
 					{
 						DX.DrawString(Iフォントサイズ + 172 + i描画カーソルＸ * (Iフォントサイズ + 1), 73 + i描画カーソルＹ * (Iフォントサイズ + 1), "▼", DX.GetColor(255, 255, 255));
 					}

@@ -147,13 +147,13 @@ namespace shooting.Tests
 				PutShot(i, fＰＸ, fＰＹ);
 			}
 			Frame();
-			int hp = Const("IＰ最大ＨＰ") - GAME.FＥ弾攻撃力[0];
+			int hp = Const("IＰ最大ＨＰ") - GAME.IＥ弾攻撃力[0];
 			Assert.Equal(hp, iＰＨＰ);
-			Assert.Equal(500 + 1 - GAME.FＥ弾攻撃力[0], Get<int>("iＯＭＰ"));
+			Assert.Equal(500 + 1 - GAME.IＥ弾攻撃力[0], Get<int>("iＯＭＰ"));
 			Frames(Const("IＰ最大無敵カウンタ") - 1);
 			Assert.Equal(hp, iＰＨＰ);
 			Frame();
-			Assert.Equal(hp - GAME.FＥ弾攻撃力[0], iＰＨＰ);
+			Assert.Equal(hp - GAME.IＥ弾攻撃力[0], iＰＨＰ);
 		}
 
 		[Fact]
@@ -162,7 +162,7 @@ namespace shooting.Tests
 			NoRole();
 			ENEMY enemy = PutEnemy(0, fＰＸ + 2, fＰＹ, 0);
 			Frame();
-			Assert.Equal(Const("IＰ最大ＨＰ") - GAME.FＥ攻撃力[enemy.GetGrahNumber()], iＰＨＰ);
+			Assert.Equal(Const("IＰ最大ＨＰ") - GAME.IＥ攻撃力[enemy.GetGrahNumber()], iＰＨＰ);
 		}
 
 		[Fact]
